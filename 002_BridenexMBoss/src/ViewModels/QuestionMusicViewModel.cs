@@ -30,17 +30,17 @@ namespace Bridenex.MBoss.ViewModels
             // has no source.
             ImagePlay = new Image
             {
-                Source = ImageSource.FromResource("Bridenex.MBoss.Images.play-96.png", null)
+                Source = ImageSource.FromResource("Bridenex.MBoss.Images.play-96.png", typeof(QuestionMusicViewModel))
             };
 
             ImageStop = new Image
             {
-                Source = ImageSource.FromResource("Bridenex.MBoss.Images.stop-96.png", null)
+                Source = ImageSource.FromResource("Bridenex.MBoss.Images.stop-96.png", typeof(QuestionMusicViewModel))
             };
 
             ImagePare = new Image
             {
-                Source = ImageSource.FromResource("Bridenex.MBoss.Images.parental.jpg", null)
+                Source = ImageSource.FromResource("Bridenex.MBoss.Images.parental.jpg", typeof(QuestionMusicViewModel))
             };
 
             BackClicked = new Command(async () =>

@@ -169,8 +169,8 @@ namespace Bridenex.MBoss.Views
 
                     ScoreOnlineManager sm = new ScoreOnlineManager();
                     // The running totals across quizzes are sent: the summed scoreToSave and the
-                    // total for this quiz only.
-                    await sm.UpdateOnlineData(scoreToSave, _total, osPart, Application.Current.Properties["AppName"].ToString());
+                    // summed TotalQuestion.
+                    await sm.UpdateOnlineData(scoreToSave, int.Parse(Application.Current.Properties["TotalQuestion"].ToString()), osPart, Application.Current.Properties["AppName"].ToString());
 
                 }
                 catch (Microsoft.WindowsAzure.MobileServices.MobileServiceInvalidOperationException e)

@@ -172,8 +172,8 @@ namespace Bridenex.MBoss.Views
 
 
                     ScoreOnlineManager manager = new ScoreOnlineManager();
-                    // Sends the cumulative score but only this session's question count.
-                    await manager.UpdateOnlineData(scoreToSave, _total, devicePlatform,
+                    // Sends the cumulative score and the cumulative question count.
+                    await manager.UpdateOnlineData(scoreToSave, int.Parse(Application.Current.Properties["TotalQuestion"].ToString()), devicePlatform,
                         Application.Current.Properties["AppName"].ToString());
                 }
                 catch (MobileServiceInvalidOperationException ex)

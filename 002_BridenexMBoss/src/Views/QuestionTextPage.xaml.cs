@@ -188,6 +188,7 @@ namespace Bridenex.MBoss.Views
                 data.IsCorrectAnswer = false;
             }
             data.IsAnswered = true;
+            data.BtnIndex = (byte)index;
         }
 
         private void Carrousel_CurrentItemChanged(object sender, CurrentItemChangedEventArgs e)

@@ -1,5 +1,3 @@
-using Bridenex.Models;
-using Bridenex.Services;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;

@@ -20,10 +20,10 @@ namespace Bridenex.MBoss
                 //Getting the Web Response.
                 HttpWebResponse response = request.GetResponse() as HttpWebResponse;
                 //Returns TRUE if the Status code == 200
-                response.Close();
-                // StatusCode stays readable after Close; only 200 counts, and redirects that end
-                // in 200 also pass.
+                // StatusCode is read before Close, which disposes the response; only 200 counts,
+                // and redirects that end in 200 also pass.
                 returnValue = (response.StatusCode == HttpStatusCode.OK);
+                response.Close();
             }
             catch
             {

@@ -300,7 +300,8 @@ namespace Bridenex.MBoss.Service
                     Game="plbooba",
                     ArtistName="Booba",
                     SongName="Tête brulés",
-                    SentenceId="b2o-00028   Ici y'a rien de tendre, rien à comprendre.",
+                    SentenceId="b2o-00028",
+                    SentenceText="Ici y'a rien de tendre, rien à comprendre.",
                     DisplayName="Lunatic"
                 },
                 new MbText { 
@@ -452,7 +453,8 @@ namespace Bridenex.MBoss.Service
                     ArtistName="Booba",
                     SongName="Civilisé",
                     SentenceId="b2o-00047",
-                    SentenceText="Je voulais être seul mais trop tard j'étais déjà né.	Lunatic"
+                    SentenceText="Je voulais être seul mais trop tard j'étais déjà né.",
+                    DisplayName="Lunatic"
                 },
                  new MbText { 
                     Game="plbooba",

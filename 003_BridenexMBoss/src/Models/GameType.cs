@@ -1,0 +1,8 @@
+namespace Bridenex.MBoss.Models
+{
+    public enum GameType
+    {
+        Music,
+        Text
+    }
+}
