@@ -125,19 +125,22 @@ namespace ConsoleHost
         }
 
         /// <summary>
-        /// Runs the app's work, then sends Disappearing and Appearing as the page on screen changes.
+        /// Runs the app's work; between its steps, as a renderer does, the page coming on screen is
+        /// platform-enabled and gets Appearing, the one it replaces Disappearing.
         /// </summary>
         void Settle()
         {
-            _loop.RunUntilIdle();
-            while (CurrentPage != _shown)
+            do
             {
-                _shown?.SendDisappearing();
-                _shown = CurrentPage;
-                _shown.IsPlatformEnabled = true;
-                _shown.SendAppearing();
-                _loop.RunUntilIdle();
+                while (CurrentPage != _shown)
+                {
+                    _shown?.SendDisappearing();
+                    _shown = CurrentPage;
+                    _shown.IsPlatformEnabled = true;
+                    _shown.SendAppearing();
+                }
             }
+            while (_loop.RunNext());
         }
 
         void Swipe(int step)

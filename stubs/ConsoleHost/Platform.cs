@@ -42,15 +42,17 @@ namespace ConsoleHost
         public override SynchronizationContext CreateCopy() => this;
 
         /// <summary>
-        /// Runs posted work until none is queued and no handler is waiting; a handler that waits
-        /// longer than the timeout is left to finish later.
+        /// Runs the next posted work, waiting for it while a handler is still running; false when
+        /// idle, or when a handler waits longer than the timeout (it is left to finish later).
         /// </summary>
-        public void RunUntilIdle()
+        public bool RunNext()
         {
-            while (_queue.TryTake(out var work, Volatile.Read(ref _operations) > 0 ? 30000 : 0))
+            if (!_queue.TryTake(out var work, Volatile.Read(ref _operations) > 0 ? 30000 : 0))
             {
-                work();
+                return false;
             }
+            work();
+            return true;
         }
     }
 

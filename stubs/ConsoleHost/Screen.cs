@@ -68,7 +68,10 @@ namespace ConsoleHost
             var sections = Shell.CurrentItem.Items;
             if (sections.Count > 1 && Shell.GetTabBarIsVisible(page))
             {
-                Line(string.Join("  ", sections.Select(s => Add(() => ((IShellItemController)Shell.CurrentItem).ProposeSection(s, true)) + "tab: " + s.Title + (s == section ? " *" : ""))));
+                foreach (var tab in sections)
+                {
+                    Line(Add(() => ((IShellItemController)Shell.CurrentItem).ProposeSection(tab, true)) + "tab: " + tab.Title + (tab == section ? " *" : ""));
+                }
             }
         }
 

@@ -35,7 +35,7 @@ namespace Xamarin.Essentials
     {
         public static Task OpenAsync(Uri uri)
         {
-            Console.WriteLine("launcher opens " + uri);
+            Console.WriteLine("launcher opens " + uri.AbsoluteUri);
             return Task.CompletedTask;
         }
     }

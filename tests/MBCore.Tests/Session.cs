@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using Bridenex.MBoss.ViewModels;
 using ConsoleHost;
 using Xamarin.Essentials;
 using Xamarin.Forms;
@@ -54,6 +55,41 @@ namespace MBCore.Tests
             return Do(match.Groups[1].Value);
         }
 
+        public const string Green = "#FF00D521";
+        public const string Red = "#FFFF4538";
+
+        public System.Collections.Generic.IList<QuestionFull> Questions =>
+            (Page.BindingContext as QuestionMusicViewModel)?.FullQuestion ?? ((QuestionTextViewModel)Page.BindingContext).FullQuestion;
+
+        public static int RightChoice(QuestionFull question) => question.Lines.FindIndex(l => l.SongId == question.ID);
+
+        /// <summary>
+        /// The colour of each answer button on a quiz screen, in order.
+        /// </summary>
+        public string[] Colours => Regex.Matches(Screen, @"^\[\d+\] .*\((#\w{8})\)\r?$", RegexOptions.Multiline).Select(m => m.Groups[1].Value).ToArray();
+
+        /// <summary>
+        /// Taps answer button 0 to 3 of the quiz screen.
+        /// </summary>
+        public string Choose(int choice) => Do(Regex.Matches(Screen, @"^\[(\d+)\] .*\(#\w{8}\)\r?$", RegexOptions.Multiline)[choice].Groups[1].Value);
+
+        /// <summary>
+        /// Answers the ten questions of the quiz on screen, right where right(i) holds, swiping between them.
+        /// </summary>
+        public void PlayRound(Func<int, bool> right)
+        {
+            for (var i = 0; i < 10; i++)
+            {
+                var choice = (RightChoice(Questions[i]) + (right(i) ? 0 : 1)) % 4;
+                Choose(choice);
+                if (i < 9)
+                {
+                    Xunit.Assert.Equal(right(i) ? Green : Red, Colours[choice]);
+                    Do("next");
+                }
+            }
+        }
+
         public void Restart()
         {
             Phone = new Phone(_folder);
@@ -64,6 +100,7 @@ namespace MBCore.Tests
         {
             Console.SetOut(_console);
             Connectivity.NetworkAccess = NetworkAccess.Internet;
+            Environment.SetEnvironmentVariable("DEEZER_API_URL", null);
             Directory.Delete(_folder, true);
         }
     }
