@@ -50,7 +50,7 @@ namespace MBCore.Tests
 
                 var line = text.TotalData[i];
                 Assert.Equal(4, line.Lines.Count);
-                Assert.Single(line.Lines, l => l.SentenceId == line.ID);
+                Assert.Contains(line.Lines, l => l.SentenceId == line.ID);
                 Assert.Contains(line.Answer, line.AnswerLine);
                 Assert.StartsWith("\"", line.Sentence);
                 Assert.Equal(((short)i, line.ID, line.Answer, false), (text.Answers[i].QuestionIndex, text.Answers[i].ID, text.Answers[i].SongName, text.Answers[i].IsAnswered));

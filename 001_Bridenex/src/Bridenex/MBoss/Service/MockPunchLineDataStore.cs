@@ -300,7 +300,7 @@ namespace Bridenex.MBoss.Service
                     Game="plbooba",
                     ArtistName="Booba",
                     SongName="Tête brulés",
-                    SentenceId="b2o-00028",
+                    SentenceId="b2o-00029",
                     SentenceText="Ici y'a rien de tendre, rien à comprendre.",
                     DisplayName="Lunatic"
                 },
