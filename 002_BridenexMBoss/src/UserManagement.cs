@@ -10,9 +10,9 @@ namespace Bridenex.MBoss
     {
         public bool IsUserRecorded => Application.Current.Properties.ContainsKey("UserName");
 
-        public string UserName => IsUserRecorded ? Application.Current.Properties["UserName"].ToString() : string.Empty;
+        public string UserName => Application.Current.Properties.TryGetValue("UserName", out var name) ? $"{name}" : string.Empty;
 
-        public string UserGuid => Application.Current.Properties.ContainsKey("UserGuid") ? Application.Current.Properties["UserGuid"].ToString() : string.Empty;
+        public string UserGuid => Application.Current.Properties.TryGetValue("UserGuid", out var guid) ? $"{guid}" : string.Empty;
 
         /// <summary>
         /// Records the name with a new user id and saves the properties.

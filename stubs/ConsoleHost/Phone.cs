@@ -70,7 +70,8 @@ namespace ConsoleHost
         }
 
         /// <summary>
-        /// Runs one typed command and returns the screen that follows it.
+        /// Runs one typed command and returns the screen that follows it; an empty one only shows
+        /// the screen again.
         /// </summary>
         public string Do(string command)
         {
