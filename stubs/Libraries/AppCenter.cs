@@ -24,9 +24,9 @@ namespace Microsoft.AppCenter.Analytics
 {
     public static class Analytics
     {
-        public static void TrackEvent(string name, IDictionary<string, string> properties = null)
+        public static void TrackEvent(string name)
         {
-            Console.Error.WriteLine("analytics: " + name + AppCenter.Format(properties));
+            Console.Error.WriteLine("analytics: " + name);
         }
     }
 }

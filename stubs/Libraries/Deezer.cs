@@ -10,8 +10,6 @@ namespace Deezer.Api
 {
     public class Track
     {
-        public long Id { get; set; }
-
         public string Preview { get; set; }
     }
 
@@ -31,7 +29,7 @@ namespace Deezer.Api
             var json = JObject.Parse(await Http.GetStringAsync($"{_baseUrl}/track/{id}"));
             // The API answers an unknown track with an error object instead of a track.
             var preview = json["error"] == null ? (string)json["preview"] : null;
-            return new Track { Id = id, Preview = string.IsNullOrEmpty(preview) ? null : preview };
+            return new Track { Preview = string.IsNullOrEmpty(preview) ? null : preview };
         }
     }
 }

@@ -24,10 +24,7 @@ namespace Microsoft.WindowsAzure.MobileServices
 
         public MobileServiceClient(string mobileAppUri)
         {
-            MobileAppUri = new Uri(mobileAppUri);
         }
-
-        public Uri MobileAppUri { get; }
 
         public IMobileServiceTable<T> GetTable<T>()
         {

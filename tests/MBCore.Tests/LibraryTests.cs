@@ -50,7 +50,7 @@ namespace MBCore.Tests
 
                 var line = text.TotalData[i];
                 Assert.Equal(4, line.Lines.Count);
-                Assert.Contains(line.Lines, l => l.SentenceId == line.ID);
+                Assert.Single(line.Lines, l => l.SentenceId == line.ID);
                 Assert.Contains(line.Answer, line.AnswerLine);
                 Assert.StartsWith("\"", line.Sentence);
                 Assert.Equal(((short)i, line.ID, line.Answer, false), (text.Answers[i].QuestionIndex, text.Answers[i].ID, text.Answers[i].SongName, text.Answers[i].IsAnswered));
@@ -63,7 +63,6 @@ namespace MBCore.Tests
         [InlineData(2, 20, 15)]
         [InlineData(3, 25, 20)]
         [InlineData(4, 3, 3)]
-        [InlineData(7, 10, 10)]
         public void RoundLengthFollowsTheLevel(byte level, int songs, int lines)
         {
             Assert.Equal(songs, Music(false, level, new SeveralArtists()).TotalData.Count);

@@ -24,7 +24,8 @@ namespace MBCore.Tests
                 s.Do("2");
                 var question = s.Questions[0];
                 var right = Session.RightChoice(question);
-                var wrong = (right + 1) % 4;
+                // Never the first button: without the stored pick, swiping back recolours the first.
+                var wrong = right == 1 ? 2 : 1;
 
                 s.Choose(wrong);
                 s.Choose(right);

@@ -15,6 +15,6 @@ namespace Bridenex.MBoss.Business
         public const string ImageMusicPageBackground = "bg01.jpg";
         public const string Scoring = "scoringPop.xml";
         public const string Online_appId = "plbooba";
-        public const string Online_Url = "https://mboss-score.azurewebsites.net";
+        public const string Online_Url = "https://score.app.example";
     }
 }

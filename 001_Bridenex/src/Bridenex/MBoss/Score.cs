@@ -23,7 +23,7 @@ namespace Bridenex.MBoss
         public string AppId { get; set; }
 
         /// <summary>
-        /// Number of questions in the round the score came from.
+        /// Number of questions answered in all the player's quizzes, the count the score is out of.
         /// </summary>
         [JsonProperty(PropertyName = "TotalQuestion")]
         public int TotalQuestion { get; set; }

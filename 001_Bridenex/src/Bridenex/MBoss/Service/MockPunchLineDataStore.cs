@@ -102,7 +102,7 @@ namespace Bridenex.MBoss.Service
                     Game="plbooba",
                     ArtistName="Booba",
                     SongName="Banlieue",
-                    SentenceId="b2o-00087",
+                    SentenceId="b2o-00300",
                     SentenceText="La banlieue c'est dangeureux, t' as raison de te chier dessus",
                     DisplayName="RimK ft Booba"
                 },   new MbText
@@ -110,7 +110,7 @@ namespace Bridenex.MBoss.Service
                     Game="plbooba",
                     ArtistName="Booba",
                     SongName="Cru(C'est nous la rue)",
-                    SentenceId="b2o-00087",
+                    SentenceId="b2o-00301",
                     SentenceText="La banlieue c'est dangereux, t'as raison d'te chier d'ssus La police n'y peut rien, le rap part en cette-su",
                     DisplayName="Rohff feat Booba, Rimk"
                 },
@@ -191,7 +191,7 @@ namespace Bridenex.MBoss.Service
                     Game="plbooba",
                     ArtistName="Booba",
                     SongName="swiss franc",
-                    SentenceId="b2o-00237",
+                    SentenceId="b2o-00302",
                     SentenceText="Ça y est pas du tout, chaîne énorme, mal au cou, Morray on va te prendre à poil, BANG ! #LaureManaudou..",
                     DisplayName="Ryan Leslie ft Booba"
                 },
@@ -200,7 +200,7 @@ namespace Bridenex.MBoss.Service
                     Game="plbooba",
                     ArtistName="Booba",
                     SongName="Die Art, Wie Wir Leben",
-                    SentenceId="b2o-00238",
+                    SentenceId="b2o-00303",
                     SentenceText="Ils veulent tremper nos plumes dans le formol, refusent nos textes. On persévère : pour nous quand c'est rouge, c'est vert.. Dénigré, immigré de pères et mères",
                     DisplayName="Bushido ft Booba"
                 },
