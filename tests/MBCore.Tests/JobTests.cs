@@ -19,8 +19,6 @@ namespace MBCore.Tests
     /// </summary>
     public class JobTests
     {
-        static Task<System.Collections.Generic.List<Score>> Table() => new ScoreOnlineManager().GetScores(AppConstant.Online_appId);
-
         [Fact]
         public void StartLoadsTextsAndStoresAndShowsLogin()
         {
@@ -116,7 +114,7 @@ namespace MBCore.Tests
                 Assert.Contains("Top score, you are a true fan!", s.Screen);
                 Assert.Equal("9", Application.Current.Properties["Score"]);
                 Assert.Equal(10, Application.Current.Properties["TotalQuestion"]);
-                var row = Assert.Single(await Table(), r => r.UserGuid == new UserManagement().UserGuid);
+                var row = await Session.OnlineRow();
                 Assert.Equal(("Alice", 9, 10, "Unknown"), (row.UserName, row.ScoreValue, row.TotalQuestion, row.Os));
 
                 var cards = ((FinaleMusicViewModel)s.Page.BindingContext).QuestionFull;
@@ -157,7 +155,7 @@ namespace MBCore.Tests
                 Assert.Equal(10, ((FinaleTextViewModel)s.Page.BindingContext).Answer.Count);
                 Assert.Equal("7", Application.Current.Properties["Score"]);
                 Assert.Equal(10, Application.Current.Properties["TotalQuestion"]);
-                var row = Assert.Single(await Table(), r => r.UserGuid == new UserManagement().UserGuid);
+                var row = await Session.OnlineRow();
                 Assert.Equal((7, 10), (row.ScoreValue, row.TotalQuestion));
             }
         }

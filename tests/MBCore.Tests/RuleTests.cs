@@ -1,7 +1,5 @@
 using System.Linq;
 using System.Threading.Tasks;
-using Bridenex.MBoss;
-using Bridenex.MBoss.Business;
 using Bridenex.MBoss.ViewModels;
 using Bridenex.MBoss.Views;
 using Newtonsoft.Json;
@@ -75,8 +73,7 @@ namespace MBCore.Tests
 
                 Assert.Equal("14", Application.Current.Properties["Score"]);
                 Assert.Equal(20, Application.Current.Properties["TotalQuestion"]);
-                var rows = await new ScoreOnlineManager().GetScores(AppConstant.Online_appId);
-                var row = Assert.Single(rows, r => r.UserGuid == new UserManagement().UserGuid);
+                var row = await Session.OnlineRow();
                 Assert.Equal((14, 20), (row.ScoreValue, row.TotalQuestion));
 
                 s.Restart();

@@ -2,6 +2,9 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+using Bridenex.MBoss;
+using Bridenex.MBoss.Business;
 using Bridenex.MBoss.ViewModels;
 using ConsoleHost;
 using Xamarin.Essentials;
@@ -66,12 +69,23 @@ namespace MBCore.Tests
         /// <summary>
         /// The colour of each answer button on a quiz screen, in order.
         /// </summary>
-        public string[] Colours => Regex.Matches(Screen, @"^\[\d+\] .*\((#\w{8})\)\r?$", RegexOptions.Multiline).Select(m => m.Groups[1].Value).ToArray();
+        public string[] Colours => AnswerButtons().Select(m => m.Groups[2].Value).ToArray();
 
         /// <summary>
         /// Taps answer button 0 to 3 of the quiz screen.
         /// </summary>
-        public string Choose(int choice) => Do(Regex.Matches(Screen, @"^\[(\d+)\] .*\(#\w{8}\)\r?$", RegexOptions.Multiline)[choice].Groups[1].Value);
+        public string Choose(int choice) => Do(AnswerButtons()[choice].Groups[1].Value);
+
+        /// <summary>
+        /// The quiz screen's answer buttons: their number, then their colour.
+        /// </summary>
+        MatchCollection AnswerButtons() => Regex.Matches(Screen, @"^\[(\d+)\] .*\((#\w{8})\)\r?$", RegexOptions.Multiline);
+
+        /// <summary>
+        /// The recorded player's one row of the app's online table.
+        /// </summary>
+        public static async Task<Score> OnlineRow() =>
+            Xunit.Assert.Single(await new ScoreOnlineManager().GetScores(AppConstant.Online_appId), r => r.UserGuid == new UserManagement().UserGuid);
 
         /// <summary>
         /// Answers the ten questions of the quiz on screen, right where right(i) holds, swiping between them.
