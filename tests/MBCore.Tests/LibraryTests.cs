@@ -35,7 +35,14 @@ namespace MBCore.Tests
         public void RoundsOfTenComeFromEachStore(System.Type musicStore, System.Type textStore)
         {
             var music = Music(true, 0, (IMusicBossDataStore)System.Activator.CreateInstance(musicStore));
-            var text = Text(true, 0, (IPunchLineDataSource)System.Activator.CreateInstance(textStore));
+            var store = (IPunchLineDataSource)System.Activator.CreateInstance(textStore);
+            var text = Text(true, 0, store);
+
+            // Every line of the store has its own id, its text and the name shown for it.
+            var lines = store.PopulateTotalQuestion("plbooba");
+            Assert.Equal(lines.Count, lines.Select(l => l.SentenceId).Distinct().Count());
+            Assert.All(lines, l => Assert.Matches(@"^b2o-\d{5}$", l.SentenceId));
+            Assert.All(lines, l => Assert.False(l.SentenceText == null || l.DisplayName == null));
 
             Assert.Equal(10, music.TotalData.Count);
             Assert.Equal(10, text.TotalData.Count);
