@@ -63,6 +63,12 @@ namespace MBCore.Tests
                 Assert.IsType<HomePage>(s.Page);
                 s.Do("2");
                 Assert.IsType<QuestionTextPage>(s.Page);
+
+                // The game name is read up to the last two fields, so it may hold a hyphen.
+                Shell.Current.GoToAsync("QuestionMusicPage?GameData=pl-booba-true-0");
+                s.Do("");
+                Assert.IsType<QuestionMusicPage>(s.Page);
+                Assert.Equal(10, s.Questions.Count);
             }
         }
 
@@ -76,6 +82,7 @@ namespace MBCore.Tests
                 s.PlayRound(i => i < 7);
 
                 Assert.IsType<FinalMusicPage>(s.Page);
+                Assert.Single(Shell.Current.Navigation.NavigationStack, p => p is FinalMusicPage);
                 Assert.Contains("Alice, your score: 7/10", s.Screen);
             }
         }
@@ -108,6 +115,8 @@ namespace MBCore.Tests
             {
                 Environment.SetEnvironmentVariable("DEEZER_API_URL", server.BaseUrl);
                 s.Do("1");
+                // A name with the characters a query gives meaning to reaches the result as it is.
+                var song = s.Questions[0].SongName += " & #1 100% %41";
                 s.PlayRound(i => i > 0);
 
                 Assert.Contains("Alice, your score: 9/10", s.Screen);
@@ -119,6 +128,7 @@ namespace MBCore.Tests
 
                 var cards = ((FinaleMusicViewModel)s.Page.BindingContext).QuestionFull;
                 Assert.Equal(10, cards.Count);
+                Assert.Equal(song, cards[0].SongName);
                 s.Tap("(playbuttonWhite200.png)");
                 Assert.Equal($"{server.BaseUrl}/preview/{cards[0].SongId}.mp3", s.Phone.Audio.LastPlayed);
                 s.Tap("toolbar: Home");
@@ -137,6 +147,7 @@ namespace MBCore.Tests
                 s.PlayRound(i => i % 2 == 0);
 
                 Assert.IsType<FinalTextPage>(s.Page);
+                Assert.Single(Shell.Current.Navigation.NavigationStack, p => p is FinalTextPage);
                 Assert.Contains("Alice, your score: 5/10", s.Screen);
             }
         }
@@ -147,6 +158,7 @@ namespace MBCore.Tests
             using (var s = new Session())
             {
                 s.Do("2");
+                s.Questions[0].Answer += " & #1 100% %41";
                 var songs = s.Questions.Select(q => q.Answer).ToList();
                 s.PlayRound(i => i < 7);
 
@@ -225,7 +237,8 @@ namespace MBCore.Tests
 
                 Assert.Equal(8, Regex.Matches(s.Screen, @"^\[\d+\] ", RegexOptions.Multiline).Count);
                 s.Tap("PL MJJ");
-                Assert.Contains("launcher opens https://play.google.com/store/search?c=apps&q=PL%20MJJ", s.Output);
+                s.Tap("PL MJJ");
+                Assert.Equal(2, s.Output.Split("launcher opens https://play.google.com/store/search?c=apps&q=PL%20MJJ").Length - 1);
             }
         }
 

@@ -60,6 +60,20 @@ namespace MBCore.Tests
             }
         }
 
+        [Theory]
+        [InlineData("FinalTextPage?Answers=")]
+        [InlineData("FinalMusicPage?Questions=")]
+        public void AResultThatCannotBeReadShowsNoAnswers(string route)
+        {
+            using (var s = new Session())
+            {
+                Shell.Current.GoToAsync(route + "not-json");
+                s.Do("");
+
+                Assert.Contains("Alice, your score: 0/0", s.Screen);
+            }
+        }
+
         [Fact]
         public async Task TotalsAddUpAcrossResultsAndTheOnlineRowIsUpdated()
         {

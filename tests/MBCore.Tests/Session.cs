@@ -88,16 +88,33 @@ namespace MBCore.Tests
             Xunit.Assert.Single(await new ScoreOnlineManager().GetScores(AppConstant.Online_appId), r => r.UserGuid == new UserManagement().UserGuid);
 
         /// <summary>
-        /// Answers the ten questions of the quiz on screen, right where right(i) holds, swiping between them.
+        /// Taps answer button 0 to 3 twice before the app runs on, as a quick double tap does.
+        /// </summary>
+        void DoubleTap(int choice)
+        {
+            var carousel = (CarouselView)(Page.FindByName("Carrousel") ?? Page.FindByName("Carousel"));
+            var button = carousel.VisibleViews[0].FindByName<Button>("btn" + (choice + 1));
+            button.SendClicked();
+            button.SendClicked();
+            Do("");
+        }
+
+        /// <summary>
+        /// Answers the ten questions of the quiz on screen, right where right(i) holds, swiping between them;
+        /// the last answer is a double tap.
         /// </summary>
         public void PlayRound(Func<int, bool> right)
         {
             for (var i = 0; i < 10; i++)
             {
                 var choice = (RightChoice(Questions[i]) + (right(i) ? 0 : 1)) % 4;
-                Choose(choice);
-                if (i < 9)
+                if (i == 9)
                 {
+                    DoubleTap(choice);
+                }
+                else
+                {
+                    Choose(choice);
                     Xunit.Assert.Equal(right(i) ? Green : Red, Colours[choice]);
                     Do("next");
                 }

@@ -18,7 +18,7 @@ namespace Bridenex.MBoss.Views
 
         private int _score;
         private int _total;
-        private List<FinalMusicAnswer> _listOfAnswer;
+        private List<FinalMusicAnswer> _listOfAnswer = new List<FinalMusicAnswer>();
         public FinalMusicPage()
         {
             InitializeComponent();
@@ -30,22 +30,23 @@ namespace Bridenex.MBoss.Views
         {
             DependencyService.Get<IAudio>().Stop();
             // The continuation only returns the task and observes no result, so navigation errors
-            // are neither awaited nor reported.
+            // are neither awaited nor reported. The press is reported as handled so that the
+            // default back handling does not navigate as well.
             Shell.Current.GoToAsync("//HomePage").ContinueWith(t =>
             {
                 return t;
             }, TaskScheduler.FromCurrentSynchronizationContext());
-            return base.OnBackButtonPressed();
+            return true;
         }
         public string Questions
         {
             get => _questions;
             set
             {
-                // Shell passes the query value URL-encoded, so it is unescaped before being parsed
-                // as JSON. Setting this property is what runs FillPage, the view model update and
+                // Shell passes the query value already unescaped, so it is parsed as JSON as it is.
+                // Setting this property is what runs FillPage, the view model update and
                 // Greetings, in that order.
-                _questions = Uri.UnescapeDataString(value);
+                _questions = value;
                 OnPropertyChanged();
                 FillPage();
                 vm.QuestionFull = _listOfAnswer;
@@ -177,7 +178,6 @@ namespace Bridenex.MBoss.Views
                 {
 
                     ex = e;
-                    Crashes.TrackError(e, new Dictionary<string, string> { { "sql", "Error" }, });
                 }
 
                 catch (Exception e)

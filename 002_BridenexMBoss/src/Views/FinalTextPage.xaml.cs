@@ -16,17 +16,16 @@ namespace Bridenex.MBoss.Views
     public partial class FinalTextPage : ContentPage
     {
         /// <summary>
-        /// Raw query value after URI unescaping; the JSON source for _answersFull.
+        /// Query value as Shell passes it, already unescaped; the JSON source for _answersFull.
         /// </summary>
         string _answers;
         int _score;
         int _total;
 
         /// <summary>
-        /// Stays null when the JSON cannot be parsed, and Greetings then reads it without a null
-        /// check.
+        /// Stays empty when the JSON cannot be parsed, so Greetings then counts no answers.
         /// </summary>
-        public List<FinalAnswer> _answersFull;
+        public List<FinalAnswer> _answersFull = new List<FinalAnswer>();
         public FinalTextPage()
         {
             
@@ -37,13 +36,13 @@ namespace Bridenex.MBoss.Views
         }
         protected override bool OnBackButtonPressed()
         {
-            // Navigation is started without being awaited, so base handling of the back press runs
-            // before it completes.
+            // Navigation home is started without being awaited, and the press is reported as
+            // handled so that the default back handling does not navigate as well.
             Shell.Current.GoToAsync("//HomePage").ContinueWith((t) =>
             {
                 return t;
             }, TaskScheduler.FromCurrentSynchronizationContext());
-            return base.OnBackButtonPressed();
+            return true;
         }
 
         public string Answers
@@ -51,9 +50,8 @@ namespace Bridenex.MBoss.Views
             get { return _answers; }
             set
             {
-                // Shell passes query values escaped, so the JSON has to be unescaped before it can
-                // be parsed.
-                _answers = Uri.UnescapeDataString(value);
+                // Shell passes query values already unescaped, so the JSON is parsed as it is.
+                _answers = value;
                 OnPropertyChanged();
                 // Order matters: the list must be parsed before it is handed to the view model and
                 // before Greetings counts it.
@@ -179,10 +177,6 @@ namespace Bridenex.MBoss.Views
                 catch (MobileServiceInvalidOperationException ex)
                 {
                     exption = ex;
-                    var properties = new Dictionary<string, string> {
-                { "FinalPageText", "Azure" }
-                    };
-                    Crashes.TrackError(ex, properties);
                 }
                 catch (Exception ex)
                 {
@@ -193,8 +187,8 @@ namespace Bridenex.MBoss.Views
                 }
                 finally
                 {
-                    // A MobileServiceInvalidOperationException is tracked a second time here,
-                    // after the catch above has already tracked it.
+                    // A MobileServiceInvalidOperationException kept by the catch above is tracked
+                    // here, once.
                     if (exption != null)
                     {
                         var properties = new Dictionary<string, string> {

@@ -30,7 +30,7 @@ namespace Bridenex.MBoss.Views
         private async void OnItemSelected(object sender, System.EventArgs e)
         {
             // ItemSelected also fires when the selection is cleared, so SelectedItem can be null.
-            // The selection stays set, so tapping the same row again raises no new event.
+            // The selection is cleared below, so tapping the same row again raises a new event.
             MyAppContentXamExtended NewListAp = AppListView.SelectedItem as MyAppContentXamExtended;
 
             if (NewListAp != null)
@@ -45,6 +45,7 @@ namespace Bridenex.MBoss.Views
                     // A relative or malformed link makes the Uri constructor throw.
                     await Launcher.OpenAsync(new Uri(MyLink));
                 }
+                AppListView.SelectedItem = null;
             }
         }
     }

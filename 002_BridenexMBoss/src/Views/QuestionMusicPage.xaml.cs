@@ -25,15 +25,15 @@ namespace Bridenex.MBoss.Views
             {
                 // The query value arrives escaped; once unescaped it holds
                 // "name-hasImages-lineCount" separated by '-'. For example, "Rock-true-4" gives
-                // name "Rock", hasImages true and lineCount 4. A name that contains '-' shifts the
-                // fields and makes the parse fail, and lineCount must fit in 0 to 255.
+                // name "Rock", hasImages true and lineCount 4. The last two fields are read from the
+                // end, so a name may contain '-', and lineCount must fit in 0 to 255.
                 _gameName = Uri.UnescapeDataString(value);
 
                 string[] properties = _gameName.Split('-');
 
-                string name = properties[0];
-                bool hasImages = bool.Parse(properties[1]);
-                byte lineCount = byte.Parse(properties[2]);
+                string name = string.Join("-", properties, 0, properties.Length - 2);
+                bool hasImages = bool.Parse(properties[properties.Length - 2]);
+                byte lineCount = byte.Parse(properties[properties.Length - 1]);
 
                 OnPropertyChanged();
                 // Replacing BindingContext rebuilds the carousel items from the new view model.
@@ -66,10 +66,10 @@ namespace Bridenex.MBoss.Views
                 };
                 items.Add(answer);
             }
-            // The answers travel as raw JSON inside the route query and are not URI-escaped here.
+            // The answers travel as JSON inside the route query, URI-escaped here.
             string navigation = JsonConvert.SerializeObject(items);
 
-            await Shell.Current.GoToAsync($"FinalMusicPage?Questions={navigation}");
+            await Shell.Current.GoToAsync($"FinalMusicPage?Questions={Uri.EscapeDataString(navigation)}");
         }
 
         protected override bool OnBackButtonPressed()
@@ -103,6 +103,7 @@ namespace Bridenex.MBoss.Views
             // The button's BindingContext is the QuestionFull of its carousel item, so the tapped
             // button identifies its question without the current position.
             QuestionFull VisibleView = (QuestionFull)CurrentButton.BindingContext;
+            bool wasAnswered = VisibleView.IsAnswered;
 
             if (CurrentButton.Equals(firstBtn))
                 Process(VisibleView, 0, ref firstBtn);
@@ -115,11 +116,11 @@ namespace Bridenex.MBoss.Views
 
             var vw = (QuestionMusicViewModel)BindingContext;
 
-            // Once every question is answered, audio stops and the results page opens. With an
-            // empty list, 0 equals 0, so the first tap on any button would also navigate.
+            // Once every question is answered, audio stops and the results page opens, on the tap
+            // that answered the last question only.
             var count = vw.FullQuestion.Count(x => x.IsAnswered);
             var maxCount = vw.FullQuestion.Count();
-            if (count == maxCount)
+            if (count == maxCount && !wasAnswered)
             {
                 DependencyService.Get<IAudio>().Stop();
                 GotToFinal();

@@ -49,9 +49,9 @@ namespace Bridenex.MBoss.Views
 
             var ListJson = JsonConvert.SerializeObject(FinalList);
 
-            // The results travel as JSON in the Answers query parameter, so FinalTextPage must
-            // read the same FinalAnswer shape.
-            await Shell.Current.GoToAsync($"FinalTextPage?Answers={ListJson}");
+            // The results travel as escaped JSON in the Answers query parameter, so FinalTextPage
+            // must read the same FinalAnswer shape.
+            await Shell.Current.GoToAsync($"FinalTextPage?Answers={Uri.EscapeDataString(ListJson)}");
         }
         Tuple<Button, Button, Button, Button> GetButtons()
         {
@@ -132,6 +132,7 @@ namespace Bridenex.MBoss.Views
             // The button's BindingContext is the QuestionFull item of the carousel page it sits
             // on.
             var dat = (QuestionFull)btn.BindingContext;
+            var wasAnswered = dat.IsAnswered;
             if (btn.Equals(btn1))
             {
 
@@ -152,11 +153,10 @@ namespace Bridenex.MBoss.Views
 
             }
             var cont = (QuestionTextViewModel)BindingContext;
-            // Navigation happens only after every question has been answered, and this is checked
-            // after each tap.
+            // Navigation happens once, on the tap that answers the last unanswered question.
             var qAns = cont.FullQuestion.Count(x => x.IsAnswered == true);
             var qTotal = cont.FullQuestion.Count();
-            if (qAns == qTotal)
+            if (qAns == qTotal && !wasAnswered)
             {
                 GotToFinal();
             }
