@@ -31,41 +31,43 @@ namespace Bridenex.MBoss.Service
                 // null stream, which makes the StreamReader constructor throw into the general
                 // handler.
                 string resourceNameConfig = $"Bridenex.MBoss.File.musicData.txt";
-                StreamReader _read = new StreamReader(assembly.GetManifestResourceStream(resourceNameConfig));
-                MbMusic mbmusic;
-                List<MbMusic> lstMbMusic = new List<MbMusic>();
-                while (_read.Peek() != -1)
+                using (StreamReader _read = new StreamReader(assembly.GetManifestResourceStream(resourceNameConfig)))
                 {
-                    // Fields must not contain commas. Each line needs at least nine fields, with
-                    // column 7 ignored, and fields 5 and 6 must parse as booleans, or the whole
-                    // load fails.
-                    var ligne = _read.ReadLine().Split(',');
-                    mbmusic = new MbMusic
+                    MbMusic mbmusic;
+                    List<MbMusic> lstMbMusic = new List<MbMusic>();
+                    while (_read.Peek() != -1)
                     {
-                        Game = ligne[0],
-                        ArtistName = ligne[1],
-                        SongName = ligne[2],
-                        SongId = ligne[3],
-                        DisplayName = ligne[4],
-                        isDeleted = Boolean.Parse(ligne[5]),
-                        isDemoMode = Boolean.Parse(ligne[6]),
-                        ImageUrl = ligne[8]
-                    };
-                    lstMbMusic.Add(mbmusic);
-                }
+                        // Fields must not contain commas. Each line needs at least nine fields, with
+                        // column 7 ignored, and fields 5 and 6 must parse as booleans, or the whole
+                        // load fails.
+                        var ligne = _read.ReadLine().Split(',');
+                        mbmusic = new MbMusic
+                        {
+                            Game = ligne[0],
+                            ArtistName = ligne[1],
+                            SongName = ligne[2],
+                            SongId = ligne[3],
+                            DisplayName = ligne[4],
+                            isDeleted = Boolean.Parse(ligne[5]),
+                            isDemoMode = Boolean.Parse(ligne[6]),
+                            ImageUrl = ligne[8]
+                        };
+                        lstMbMusic.Add(mbmusic);
+                    }
 
-                foreach (var mbMusic in lstMbMusic)
-                {
-                    Songline songline = new Songline()
+                    foreach (var mbMusic in lstMbMusic)
                     {
-                        Game = mbMusic.Game,
-                        SongId = mbMusic.SongId,
-                        ImageUrl = mbMusic.ImageUrl,
-                        SongName = mbMusic.SongName,
-                        ArtistName = mbMusic.ArtistName,
-                        DisplayName = mbMusic.DisplayName
-                    };
-                    totalQuestion.Add(songline);
+                        Songline songline = new Songline()
+                        {
+                            Game = mbMusic.Game,
+                            SongId = mbMusic.SongId,
+                            ImageUrl = mbMusic.ImageUrl,
+                            SongName = mbMusic.SongName,
+                            ArtistName = mbMusic.ArtistName,
+                            DisplayName = mbMusic.DisplayName
+                        };
+                        totalQuestion.Add(songline);
+                    }
                 }
             }
             catch (FileNotFoundException exFile)

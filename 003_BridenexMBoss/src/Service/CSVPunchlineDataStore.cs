@@ -29,40 +29,42 @@ namespace Bridenex.MBoss.Service
                 string resourceNameConfig = $"Bridenex.MBoss.File.textData.txt";
                 // Must match the embedded manifest name. If it is absent, the null stream throws
                 // into the general handler.
-                StreamReader _read = new StreamReader(assembly.GetManifestResourceStream(resourceNameConfig));
-                MbText mbtext;
-                List<MbText> lstMbText = new List<MbText>();
-                while (_read.Peek() != -1)
+                using (StreamReader _read = new StreamReader(assembly.GetManifestResourceStream(resourceNameConfig)))
                 {
-                    // Splitting on '|' lets lyrics contain commas but not pipes. Each line needs
-                    // at least six fields, otherwise the load fails and nothing is returned.
-                    var ligne = _read.ReadLine().Split('|');
-
-                    mbtext = new MbText
+                    MbText mbtext;
+                    List<MbText> lstMbText = new List<MbText>();
+                    while (_read.Peek() != -1)
                     {
-                        Game = ligne[0],
-                        ArtistName = ligne[1],
-                        SongName = ligne[2],
-                        SentenceId = ligne[3],
-                        SentenceText = ligne[4],
-                        DisplayName = ligne[5]
-                    };
-                    lstMbText.Add(mbtext);
-                    couteur++;
-                }
+                        // Splitting on '|' lets lyrics contain commas but not pipes. Each line needs
+                        // at least six fields, otherwise the load fails and nothing is returned.
+                        var ligne = _read.ReadLine().Split('|');
 
-                foreach (var mbText in lstMbText)
-                {
-                    Textline textline = new Textline
+                        mbtext = new MbText
+                        {
+                            Game = ligne[0],
+                            ArtistName = ligne[1],
+                            SongName = ligne[2],
+                            SentenceId = ligne[3],
+                            SentenceText = ligne[4],
+                            DisplayName = ligne[5]
+                        };
+                        lstMbText.Add(mbtext);
+                        couteur++;
+                    }
+
+                    foreach (var mbText in lstMbText)
                     {
-                        Game = mbText.Game,
-                        SentenceId = mbText.SentenceId,
-                        SentenceText = mbText.SentenceText,
-                        SongName = mbText.SongName,
-                        ArtistName = mbText.ArtistName,
-                        DisplayName = mbText.DisplayName
-                    };
-                    lstTextLine.Add(textline);
+                        Textline textline = new Textline
+                        {
+                            Game = mbText.Game,
+                            SentenceId = mbText.SentenceId,
+                            SentenceText = mbText.SentenceText,
+                            SongName = mbText.SongName,
+                            ArtistName = mbText.ArtistName,
+                            DisplayName = mbText.DisplayName
+                        };
+                        lstTextLine.Add(textline);
+                    }
                 }
             }
             catch (FileNotFoundException exFile)
