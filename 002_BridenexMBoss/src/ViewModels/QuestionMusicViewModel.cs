@@ -16,13 +16,13 @@ namespace Bridenex.MBoss.ViewModels
         public OutPutMusic TotalQuestion { get; set; }
         public Image ImagePlay { get; set; }
         public Image ImageStop { get; set; }
-        public Image ImagePare { get; set; }
+        public Image ImageParental { get; set; }
         public System.Windows.Input.ICommand BackClicked { get; set; }
         /// <summary>
         /// Resolved on each access; DependencyService returns null if no IMusicBossDataStore is
         /// registered.
         /// </summary>
-        public IMusicBossDataStore MbDataDataSource => DependencyService.Get<IMusicBossDataStore>();
+        public IMusicBossDataStore MbDataSource => DependencyService.Get<IMusicBossDataStore>();
 
         public QuestionMusicViewModel(string selectedapp, bool isArtist, byte isDemo)
         {
@@ -38,7 +38,7 @@ namespace Bridenex.MBoss.ViewModels
                 Source = ImageSource.FromResource("Bridenex.MBoss.Images.stop-96.png", typeof(QuestionMusicViewModel))
             };
 
-            ImagePare = new Image
+            ImageParental = new Image
             {
                 Source = ImageSource.FromResource("Bridenex.MBoss.Images.parental.jpg", typeof(QuestionMusicViewModel))
             };
@@ -70,7 +70,7 @@ namespace Bridenex.MBoss.ViewModels
             string QuestionPageTypeOFQ3 = Xamarin.Forms.Application.Current.Properties["QuestionPageTypeOFQ3"].ToString();
 
             // The result goes to a local, so TotalQuestion stays unset on this page.
-            OutPutMusic totalQuestions = QuestionDisplayManagement.MusicQuestions(selectedapp, isArtist, isDemo, QuestionPageQuestionWord, QuestionPageTypeOFQ1, QuestionPageTypeOFQ2, QuestionPageTypeOFQ3, MbDataDataSource);
+            OutPutMusic totalQuestions = QuestionDisplayManagement.MusicQuestions(selectedapp, isArtist, isDemo, QuestionPageQuestionWord, QuestionPageTypeOFQ1, QuestionPageTypeOFQ2, QuestionPageTypeOFQ3, MbDataSource);
             foreach (var question in totalQuestions.TotalData)
             {
                 // DisplayArtist starts equal to ArtistName, and Sentence is empty since audio

@@ -16,7 +16,7 @@ namespace Bridenex.MBoss.ViewModels
     {
         public System.Collections.ObjectModel.ObservableCollection<QuestionFull> FullQuestion { get; set; }
         public OutPutText TotalQuestion { get; set; }
-        public IPunchLineDataSource PlDataDataSource => DependencyService.Get<IPunchLineDataSource>();
+        public IPunchLineDataSource PlDataSource => DependencyService.Get<IPunchLineDataSource>();
 
         public QuestionTextViewModel()
         {
@@ -44,7 +44,7 @@ namespace Bridenex.MBoss.ViewModels
 
             // Always called with true and 0, unlike the music page, which passes its caller's
             // values. The result is kept in TotalQuestion.
-            TotalQuestion = QuestionDisplayManagement.TextQuestions(AppName, true, 0, QuestionPageQuestionWord, QuestionPageTypeOFQ1, QuestionPageTypeOFQ2, QuestionPageTypeOFQ3, PlDataDataSource);
+            TotalQuestion = QuestionDisplayManagement.TextQuestions(AppName, true, 0, QuestionPageQuestionWord, QuestionPageTypeOFQ1, QuestionPageTypeOFQ2, QuestionPageTypeOFQ3, PlDataSource);
 
             foreach (var question in TotalQuestion.TotalData)
             {

@@ -140,8 +140,8 @@ namespace Bridenex.MBoss.Views
             else
             {
 
-                int toal = int.Parse(Application.Current.Properties["TotalQuestion"].ToString());
-                int totalToSave = _total + toal;
+                int totalOld = int.Parse(Application.Current.Properties["TotalQuestion"].ToString());
+                int totalToSave = _total + totalOld;
 
                 Application.Current.Properties["TotalQuestion"] = totalToSave;
 

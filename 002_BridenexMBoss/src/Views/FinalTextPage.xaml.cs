@@ -87,14 +87,14 @@ namespace Bridenex.MBoss.Views
             string advice = string.Empty;
             // With an empty list this is 0/0, which gives NaN; NaN fails both comparisons and
             // lands in the last branch. Example: 6 of 8 gives 0.75, which is the middle band.
-            var ocr = (float)ok / (float)total;
+            var result = (float)ok / (float)total;
             // Strictly greater: 0.85 itself falls to the middle band.
-            if (ocr > 0.85f)
+            if (result > 0.85f)
             {
                 advice = Application.Current.Properties["FinalPageTop"].ToString();
                 BackgroundImageSource = "boobacontent.jpg";
             }
-            else if (ocr > 0.69f)
+            else if (result > 0.69f)
             {
                 advice = Application.Current.Properties["FinalPageGood"].ToString();
                 BackgroundImageSource = "bg04.jpg";
@@ -144,8 +144,8 @@ namespace Bridenex.MBoss.Views
             }
             else
             {
-                var score = int.Parse(Application.Current.Properties["TotalQuestion"].ToString());
-                var total = score + _total;
+                var totalOld = int.Parse(Application.Current.Properties["TotalQuestion"].ToString());
+                var total = totalOld + _total;
                 Application.Current.Properties["TotalQuestion"] = total;
 
             }
@@ -155,7 +155,7 @@ namespace Bridenex.MBoss.Views
 
             try
             {
-                MobileServiceInvalidOperationException exption = null;
+                MobileServiceInvalidOperationException exception = null;
                 try
                 {
                     string devicePlatform = "Unknown";
@@ -176,7 +176,7 @@ namespace Bridenex.MBoss.Views
                 }
                 catch (MobileServiceInvalidOperationException ex)
                 {
-                    exption = ex;
+                    exception = ex;
                 }
                 catch (Exception ex)
                 {
@@ -189,12 +189,12 @@ namespace Bridenex.MBoss.Views
                 {
                     // A MobileServiceInvalidOperationException kept by the catch above is tracked
                     // here, once.
-                    if (exption != null)
+                    if (exception != null)
                     {
                         var properties = new Dictionary<string, string> {
                 { "FinalPageText", "Azure" }
                     };
-                        Crashes.TrackError(exption, properties);
+                        Crashes.TrackError(exception, properties);
 
                     }
 

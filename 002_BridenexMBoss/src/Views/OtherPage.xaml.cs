@@ -18,11 +18,11 @@ namespace Bridenex.MBoss.Views
 		    // throws and the page is never created.
 		    Title = Application.Current.Properties["ParametreOtherApp"].ToString();
 
-            MyAppContentXamProcess mACXAMP = new MyAppContentXamProcess(Application.Current.Properties["OtherMBAfro"].ToString(), Application.Current.Properties["OtherMBPop"].ToString(), Application.Current.Properties["OtherMBRapFr"].ToString(),
+            MyAppContentXamProcess otherApps = new MyAppContentXamProcess(Application.Current.Properties["OtherMBAfro"].ToString(), Application.Current.Properties["OtherMBPop"].ToString(), Application.Current.Properties["OtherMBRapFr"].ToString(),
                 Application.Current.Properties["OtherMBRapUs"].ToString(), Application.Current.Properties["OtherMBRB"].ToString(), Application.Current.Properties["OtherMBVariet"].ToString(),
                 Application.Current.Properties["OtherPLBooba"].ToString(), Application.Current.Properties["OtherPlMJJ"].ToString());
 
-            AppListView.ItemsSource = mACXAMP.RealAppList;
+            AppListView.ItemsSource = otherApps.RealAppList;
 
 
         }  

@@ -47,7 +47,7 @@ namespace Bridenex.MBoss.Views
 
             Title = Xamarin.Forms.Application.Current.Properties["MainMenuInputTitle"].ToString();
         }
-        private async void GotToFinal()
+        private async void GoToFinal()
         {
             QuestionMusicViewModel view = (QuestionMusicViewModel)BindingContext;
             _questionFull = view.FullQuestion;
@@ -96,23 +96,22 @@ namespace Bridenex.MBoss.Views
         }
         private void OnBtnClick(object sender, EventArgs e)
         {
-            var items = Carrousel.VisibleViews;
             var (firstBtn, secondBtn, thirdBtn, fourthBtn) = GetButtons();
             Button CurrentButton = (Button)sender;
 
             // The button's BindingContext is the QuestionFull of its carousel item, so the tapped
             // button identifies its question without the current position.
-            QuestionFull VisibleView = (QuestionFull)CurrentButton.BindingContext;
-            bool wasAnswered = VisibleView.IsAnswered;
+            QuestionFull question = (QuestionFull)CurrentButton.BindingContext;
+            bool wasAnswered = question.IsAnswered;
 
             if (CurrentButton.Equals(firstBtn))
-                Process(VisibleView, 0, ref firstBtn);
+                Process(question, 0, firstBtn);
             else if (CurrentButton.Equals(secondBtn))
-                Process(VisibleView, 1, ref secondBtn);
+                Process(question, 1, secondBtn);
             else if (CurrentButton.Equals(thirdBtn))
-                Process(VisibleView, 2, ref thirdBtn);
+                Process(question, 2, thirdBtn);
             else if (CurrentButton.Equals(fourthBtn))
-                Process(VisibleView, 3, ref fourthBtn);
+                Process(question, 3, fourthBtn);
 
             var vw = (QuestionMusicViewModel)BindingContext;
 
@@ -123,7 +122,7 @@ namespace Bridenex.MBoss.Views
             if (count == maxCount && !wasAnswered)
             {
                 DependencyService.Get<IAudio>().Stop();
-                GotToFinal();
+                GoToFinal();
             }
 
         }
@@ -131,7 +130,7 @@ namespace Bridenex.MBoss.Views
         /// Scores one question once. A question already answered returns at once, so a second tap
         /// neither recolours a button nor changes the stored result.
         /// </summary>
-        private void Process(QuestionFull data, int index, ref Button btn)
+        private void Process(QuestionFull data, int index, Button btn)
         {
             if (data.IsAnswered)
                 return;
@@ -170,11 +169,9 @@ namespace Bridenex.MBoss.Views
 
             foreach (var currentItem in visible)
             {
-                var itm = currentItem;
-
-                if (itm is Grid)
+                if (currentItem is Grid)
                 {
-                    var viewGrid = (Grid)itm;
+                    var viewGrid = (Grid)currentItem;
 
                     foreach (var viewItem in viewGrid.Children)
                     {

@@ -30,7 +30,7 @@ namespace Bridenex.MBoss.Views
             }
         }
 
-        async void GotToFinal()
+        async void GoToFinal()
         {
             var context = (QuestionTextViewModel)BindingContext;
             _questionFull = context.FullQuestion;
@@ -82,7 +82,6 @@ namespace Bridenex.MBoss.Views
                         }
                         else if (child is MusicButtonView)
                         {
-                            var asd = (MusicButtonView)child;
                         }
                         else if (child is Grid)
                         {
@@ -158,7 +157,7 @@ namespace Bridenex.MBoss.Views
             var qTotal = cont.FullQuestion.Count();
             if (qAns == qTotal && !wasAnswered)
             {
-                GotToFinal();
+                GoToFinal();
             }
 
         }

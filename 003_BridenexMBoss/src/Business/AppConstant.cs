@@ -9,7 +9,7 @@ namespace Bridenex.MBoss.Business
         public const string appName = "plbooba";
         public enum MusicSelection { Booba };
         public const string LogoImage = "Bridenex.MBoss.Images.PlBooba.png";
-        public const string ImageStartPageBackgroung = "bg06.jpg";
+        public const string ImageStartPageBackground = "bg06.jpg";
         public const string ImageFinalPageBackground = "bg04.jpg";
         public const string ImageTextPageBackground = "bg03.jpg";
         public const string ImageMusicPageBackground = "bg01.jpg";

@@ -31,16 +31,16 @@ namespace Bridenex.MBoss.Service
                 // null stream, which makes the StreamReader constructor throw into the general
                 // handler.
                 string resourceNameConfig = $"Bridenex.MBoss.File.musicData.txt";
-                using (StreamReader _read = new StreamReader(assembly.GetManifestResourceStream(resourceNameConfig)))
+                using (StreamReader reader = new StreamReader(assembly.GetManifestResourceStream(resourceNameConfig)))
                 {
                     MbMusic mbmusic;
                     List<MbMusic> lstMbMusic = new List<MbMusic>();
-                    while (_read.Peek() != -1)
+                    while (reader.Peek() != -1)
                     {
                         // Fields must not contain commas. Each line needs at least nine fields, with
                         // column 7 ignored, and fields 5 and 6 must parse as booleans, or the whole
                         // load fails.
-                        var ligne = _read.ReadLine().Split(',');
+                        var ligne = reader.ReadLine().Split(',');
                         mbmusic = new MbMusic
                         {
                             Game = ligne[0],

@@ -22,22 +22,21 @@ namespace Bridenex.MBoss.Service
         public List<Textline> PopulateTotalQuestion(string appName)
         {
             List<Textline> lstTextLine = new List<Textline>();
-            int couteur = 0;
             try
             {
                 var assembly = typeof(CSVPunchlineDataStore).GetTypeInfo().Assembly;
                 string resourceNameConfig = $"Bridenex.MBoss.File.textData.txt";
                 // Must match the embedded manifest name. If it is absent, the null stream throws
                 // into the general handler.
-                using (StreamReader _read = new StreamReader(assembly.GetManifestResourceStream(resourceNameConfig)))
+                using (StreamReader reader = new StreamReader(assembly.GetManifestResourceStream(resourceNameConfig)))
                 {
                     MbText mbtext;
                     List<MbText> lstMbText = new List<MbText>();
-                    while (_read.Peek() != -1)
+                    while (reader.Peek() != -1)
                     {
                         // Splitting on '|' lets lyrics contain commas but not pipes. Each line needs
                         // at least six fields, otherwise the load fails and nothing is returned.
-                        var ligne = _read.ReadLine().Split('|');
+                        var ligne = reader.ReadLine().Split('|');
 
                         mbtext = new MbText
                         {
@@ -49,7 +48,6 @@ namespace Bridenex.MBoss.Service
                             DisplayName = ligne[5]
                         };
                         lstMbText.Add(mbtext);
-                        couteur++;
                     }
 
                     foreach (var mbText in lstMbText)

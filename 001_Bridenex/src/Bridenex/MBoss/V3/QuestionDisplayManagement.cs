@@ -23,9 +23,9 @@ namespace Bridenex.MBoss.V3
             outText.TotalData = new List<QuestionMBText>();
             outText.Answers = new List<Answer>();
             var question = new QuestionManagementText(plDataStore, appName,gameLevel);
-            var TotaltData = outText.TotalData = question.QuestionDisplay(isArtist);
+            var totalData = outText.TotalData = question.QuestionDisplay(isArtist);
        
-            foreach (var QuestionText in TotaltData)
+            foreach (var QuestionText in totalData)
             {
                 QuestionText.AnswerLine = new List<string>();
                 // QuestionId is zero-based and the title is one-based. For example, a word of
@@ -65,7 +65,7 @@ namespace Bridenex.MBoss.V3
             }
             // Runs after the labelling pass and adds exactly one unanswered Answer per question,
             // in the same order. SongName here comes from the question's Answer field.
-            foreach (var TextQuestion in TotaltData)
+            foreach (var TextQuestion in totalData)
             {
 
                 var ans = new Answer
@@ -94,9 +94,9 @@ namespace Bridenex.MBoss.V3
             outMusic.TotalData = new List<QuestionMBMusic>();
             outMusic.Answers = new List<Answer>();
             var question = new QuestionManagementMusic(mbStore, appName, gameLevel);
-            var TotaltData = outMusic.TotalData = question.QuestionDisplay(isArtist);
+            var totalData = outMusic.TotalData = question.QuestionDisplay(isArtist);
      
-            foreach (var QuestionMusic in TotaltData)
+            foreach (var QuestionMusic in totalData)
             {
                 QuestionMusic.AnswerLine = new List<string>();
                 QuestionMusic.Name = $"{questionPageQuestionWord} {QuestionMusic.QuestionId + 1}";
@@ -131,7 +131,7 @@ namespace Bridenex.MBoss.V3
                 }
 
             }
-            foreach (var MusicQuestion in TotaltData)
+            foreach (var MusicQuestion in totalData)
             {
 
                 // One unanswered Answer per question, in question order. It also carries
