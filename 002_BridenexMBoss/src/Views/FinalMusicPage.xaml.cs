@@ -160,11 +160,11 @@ namespace Bridenex.MBoss.Views
 
                     if (Device.RuntimePlatform.Equals(Device.Android))
                     {
-                        osPart = "Android";
+                        osPart = AppConstantBase.Online_Os_Android;
                     }
                     else if (Device.RuntimePlatform.Equals(Device.iOS))
                     {
-                        osPart = "IOS";
+                        osPart = AppConstantBase.Online_Os_IOS;
                     }
 
 

@@ -87,7 +87,7 @@ namespace Bridenex.MBoss.Views
             string advice = string.Empty;
             // With an empty list this is 0/0, which gives NaN; NaN fails both comparisons and
             // lands in the last branch. Example: 6 of 8 gives 0.75, which is the middle band.
-            var result = (float)ok / (float)total;
+            var result = (float)ok / total;
             // Strictly greater: 0.85 itself falls to the middle band.
             if (result > 0.85f)
             {
@@ -161,11 +161,11 @@ namespace Bridenex.MBoss.Views
                     string devicePlatform = "Unknown";
                     if (Device.RuntimePlatform.Equals(Device.Android))
                     {
-                        devicePlatform = "Android";
+                        devicePlatform = AppConstantBase.Online_Os_Android;
                     }
                     else if (Device.RuntimePlatform.Equals(Device.iOS))
                     {
-                        devicePlatform = "IOS";
+                        devicePlatform = AppConstantBase.Online_Os_IOS;
                     }
 
 

@@ -14,12 +14,11 @@ namespace Bridenex.MBoss.Views
 			Title = Application.Current.Properties["RulesTitre"].ToString();
 			// Splits on the two-character sequence backslash-n, not a real newline, so a stored
 			// "a\nb" shows as two lines; text with no such sequence stays one line.
-			string[] array = Application.Current.Properties["RulesRules"].ToString().Split(new string[1] { "\\n" }, StringSplitOptions.None);
+			string[] rules = Application.Current.Properties["RulesRules"].ToString().Split(new[] { "\\n" }, StringSplitOptions.None);
 			StringBuilder stringBuilder = new StringBuilder();
 			// The leading blank line puts space above the rules.
 			stringBuilder.AppendLine();
-			string[] array2 = array;
-			foreach (string value in array2)
+			foreach (string value in rules)
 			{
 				stringBuilder.AppendLine(value);
 			}

@@ -26,11 +26,11 @@ namespace Bridenex.MBoss.Service
 
             try
             {
-                var assembly = typeof(Service.CSVMusicBossDataStore).GetTypeInfo().Assembly;
+                var assembly = typeof(CSVMusicBossDataStore).GetTypeInfo().Assembly;
                 // Must match the embedded resource's manifest name. A missing resource gives a
                 // null stream, which makes the StreamReader constructor throw into the general
                 // handler.
-                string resourceNameConfig = $"Bridenex.MBoss.File.musicData.txt";
+                string resourceNameConfig = "Bridenex.MBoss.File.musicData.txt";
                 using (StreamReader reader = new StreamReader(assembly.GetManifestResourceStream(resourceNameConfig)))
                 {
                     MbMusic mbmusic;

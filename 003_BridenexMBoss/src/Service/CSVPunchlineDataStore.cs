@@ -25,7 +25,7 @@ namespace Bridenex.MBoss.Service
             try
             {
                 var assembly = typeof(CSVPunchlineDataStore).GetTypeInfo().Assembly;
-                string resourceNameConfig = $"Bridenex.MBoss.File.textData.txt";
+                string resourceNameConfig = "Bridenex.MBoss.File.textData.txt";
                 // Must match the embedded manifest name. If it is absent, the null stream throws
                 // into the general handler.
                 using (StreamReader reader = new StreamReader(assembly.GetManifestResourceStream(resourceNameConfig)))

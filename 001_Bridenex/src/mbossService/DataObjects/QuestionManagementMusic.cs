@@ -81,8 +81,7 @@ namespace mbossService.DataObjects
             // Question type is drawn per question as 0 or 1, after all questions are built.
             foreach (var questionObject in returnValue)
             {
-                var typeOfQuestion = _rnd.Next(0, 2);
-                questionObject.TypeOfQuestion = (byte)typeOfQuestion;
+                questionObject.TypeOfQuestion = (byte)_rnd.Next(0, 2);
             }
             return returnValue;
         }

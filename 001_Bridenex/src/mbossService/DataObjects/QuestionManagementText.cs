@@ -48,7 +48,7 @@ namespace mbossService.DataObjects
                 // Line breaks are removed and the ends trimmed before the sentence is wrapped in
                 // double quotes.
                 currentSentence = item.SentenceText.Replace("\n", "").Trim();
-                currentQuestion.Sentence = $"{"\""}{currentSentence}{"\""}";
+                currentQuestion.Sentence = $"\"{currentSentence}\"";
                 currentQuestion.ID = item.SentenceId;
                 // The answer is the song title, while ArtistName takes the display name instead of
                 // the artist name.
@@ -58,9 +58,7 @@ namespace mbossService.DataObjects
                 // Capacity 4: the correct line followed by three wrong choices.
                 List<Textline> resultList = new List<Textline>(4) { item };
 
-                var tmpList = new List<Textline>();
-
-                tmpList = OtherQuestions(item, isArtist);
+                var tmpList = OtherQuestions(item, isArtist);
 
                 resultList.AddRange(tmpList);
 
@@ -85,9 +83,7 @@ namespace mbossService.DataObjects
             // Question type drawn per question as 0 or 1.
             foreach (var questionObject in returnValue)
             {
-                var typeOfQuestion = _rnd.Next(0, 2);
-
-                questionObject.TypeOfQuestion = (byte)typeOfQuestion;
+                questionObject.TypeOfQuestion = (byte)_rnd.Next(0, 2);
             }
             
             return returnValue;
